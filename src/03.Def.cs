@@ -13,6 +13,11 @@ public enum eJangpungType
     eBrother,
 };
 
+public enum eTeamType
+{
+    Team_Blue = 0,	// 영웅 팀 (CharNav.team 0), 몹 팀은 1
+};
+
 public enum eGradeType
 {
     /// <summary>

@@ -64,7 +64,7 @@ public class CharMgr  {
 
 		if (team == (int)eTeamType.Team_Blue) {
 			Rigidbody rb = fighter.gameObject.GetComponentInChildren <Rigidbody> ();
-			if (rb != null && type == eCharType.Type_myFighter) {
+			if (rb != null && type == eCharType.Type_myChar) {
 				// Only the player's own fighter becomes kinematic; other blue fighters keep
 				// physics.
 				rb.isKinematic = true; 

@@ -17,7 +17,7 @@ public partial class CharNav : MonoBehaviour {
     public float remainLifeTime = 9999f;
 	public bool autoPlay = false;
 
-	public eCharType charType = eCharType.Type_Normal;
+	public eCharType charType = eCharType.Type_myChar;
 	public Vector3 shortestPos = Vector3.zero;
 
 
@@ -680,6 +680,38 @@ public partial class CharNav : MonoBehaviour {
 			aud10.clip = audioClipBrother;
 			aud10.Play();
 		}
+	}
+
+	// 가장 가까운 상대 팀 캐릭터까지의 거리와 위치를 가져옴
+	public float getShortestOpositTeamDistance(out Vector3 pos) {
+		float minDistance = 10000;
+		int myTeam = this.team;
+		List<GameObject> team0 = new List<GameObject>();
+		pos = transform.position;
+		
+		// 캐릭터 목록을 가져온다.	
+		if (mass != null) {
+			team0 = mass.unitList;
+		}
+		if (team0 == null) {
+			return minDistance;
+		}
+		foreach (GameObject t0 in team0) {
+			CharNav cn = t0.gameObject.GetComponentInChildren<CharNav>();
+			if (cn != null) {
+				if (cn.team == myTeam || cn.vital <= 0) { // 같은 팀이나 죽은 녀석은 제외
+					continue;
+				}
+			}
+			
+			// 캐릭터와 거리를 측정하여 점점 가까운 녀석으로 갱신
+			float d = Vector3.Distance(transform.position, t0.transform.position);
+			if (minDistance > d) {
+				minDistance = d;
+				pos = t0.transform.position;
+			}
+		}
+		return minDistance;
 	}
 
 	// 가장 가까운 뿅적 CharNav 클래스를 가져옴

@@ -88,7 +88,7 @@ public class CharNavEnemy : CharNav {
     private void loadCharPrameter() {
         // Enemies get health from grade and level, replacing the default cap, and always start
         // with empty mana and no burning.
-        this.vital = UnitLib.getVitalCapByCharLevel(grade, level);
+        this.vital = UnitLib.getVitalCapByCharLevel(grade, level, 1.0f);
         this.vitalCap = this.vital;
         this.mana = 0;
         this.manaCap = UnitLib.DEF_DEFAULT_MANA_CAP;

@@ -26,7 +26,7 @@ public class CharNavMy : CharNav {
         // Must run before loadCharPrameter, since the vital cap there is scaled by itemVitalRate.
         initItemAdvantageValue();
 
-        if (charType == eCharType.Type_myPlayer) {
+        if (charType == eCharType.Type_myChar) {
             loadCharPrameter(false);
 
             // The player effectively never times out; only the helper clone uses the countdown
@@ -185,7 +185,7 @@ public class CharNavMy : CharNav {
     }
 
     public void checkManaUpdate() {
-        if (charType != eCharType.Type_myPlayer) return;
+        if (charType != eCharType.Type_myChar) return;
         if (vital <= 0.0f) return;
 
         // Burn mode drains a tenth of the cap per second, so a full bar lasts 10 seconds.
@@ -215,7 +215,7 @@ public class CharNavMy : CharNav {
     }
 
     public void updateInput() {
-        if (charType != eCharType.Type_myPlayer) return;
+        if (charType != eCharType.Type_myChar) return;
 
 
         // Pointers over any UI element (mouse or first three touches) are ignored so button taps
@@ -238,7 +238,7 @@ public class CharNavMy : CharNav {
 
         
 
-        if (charType != eCharType.Type_myPlayer) return fGet;
+        if (charType != eCharType.Type_myChar) return fGet;
 
         // Touch input uses only the first touch and only its Began phase, so a held finger picks
         // up once.
@@ -287,7 +287,7 @@ public class CharNavMy : CharNav {
         Vector3 tempPos = new Vector3(0f, 0f, 0f);
         bool fPos = false;
 
-        if (charType != eCharType.Type_myPlayer) return;
+        if (charType != eCharType.Type_myChar) return;
 
         if (Input.touchSupported == true && Application.platform != RuntimePlatform.WP8Player) {
             if (Input.touchCount > 0) {
@@ -326,7 +326,7 @@ public class CharNavMy : CharNav {
     }
 
     void moveTouchHandling() {
-        if (charType != eCharType.Type_myPlayer) return;
+        if (charType != eCharType.Type_myChar) return;
 
         if (Input.touchSupported == true && Application.platform != RuntimePlatform.WP8Player) {
             if (Input.touchCount > 0) {

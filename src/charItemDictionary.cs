@@ -1,4 +1,4 @@
-using DfLangLib;
+using static DfLangLib;
 
 /// <summary>
 /// A struct, so each copy carries its own rates.
