@@ -114,7 +114,7 @@ public class CharNavMy : CharNav {
     }
 
     void updateLookDirectionMy() {
-        if (currentAction == eDfActionType.Type_Idle) {
+        if (currentAction == eDfActionType.Type_Idle || currentAction == eDfActionType.Type_Run) {
             Vector3 lookVector = shortestPos - transform.position; lookVector.y = 0.0f;
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(lookVector), 20.0f * Time.deltaTime);
         }
