@@ -104,7 +104,8 @@ public static class Game
     public static void Pinch(float pixels)
     {
         float cx = Player.ScreenWidth / 2f, cy = Player.ScreenHeight / 2f;
-        float[] spans = { 100f, 100f + pixels / 2f, 100f + pixels / 2f };
+        float start = 100f + Math.Max(0f, -pixels) / 2f;
+        float[] spans = { start, start + pixels / 2f, start + pixels / 2f };
         TouchPhase[] phases = { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended };
         for (int i = 0; i < 3; i++)
         {

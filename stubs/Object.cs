@@ -110,23 +110,24 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : default(T);
         }
 
+        // Self first, then depth-first through the children that are active themselves.
         public T[] GetComponentsInChildren<T>()
         {
             List<T> list = new List<T>();
-            Collect(list);
+            Collect(list, true);
             return list.ToArray();
         }
 
-        void Collect<T>(List<T> list)
+        void Collect<T>(List<T> list, bool root)
         {
-            if (!activeInHierarchy && !isAsset) return;
+            if (!root && !activeSelfFlag && !isAsset) return;
             foreach (Component c in components)
             {
                 if (!c.destroyed && c is T t) list.Add(t);
             }
             foreach (Transform child in trans.children)
             {
-                child.gameObject.Collect(list);
+                child.gameObject.Collect(list, false);
             }
         }
 

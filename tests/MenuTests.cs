@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,11 +6,6 @@ using Xunit;
 // Jobs 1-7: boot, title screen, language, sound, exit dialog, upgrade page, continue.
 public class MenuTests
 {
-    static T Private<T>(object o, string field)
-    {
-        return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
     [Fact]
     public void FirstBootTakesTheMachineLanguageAndKeepsIt()
     {
@@ -45,7 +39,7 @@ public class MenuTests
         Assert.Equal("F20", Game.Text("ButtonStartFast/Text1"));
         Assert.True(Camera.main.transform.position.y < 100f);
         entrance ent = Play.Find<entrance>("entrance");
-        Assert.True(Private<Animator>(ent, "animBadMaster").GetCurrentAnimatorStateInfo(0).IsName("laugh"));
+        Assert.True(Play.Private<Animator>(ent, "animBadMaster").GetCurrentAnimatorStateInfo(0).IsName("laugh"));
         Assert.True(ent.animSon != null);
         Assert.Equal(0, Game.Exceptions);
 
