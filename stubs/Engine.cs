@@ -23,7 +23,7 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     // What the host feeds for one frame.
     public class FrameInput
@@ -52,7 +52,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return current.keysDown.Contains(key); }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WP8Player, WebGLPlayer }
+    public enum RuntimePlatform { Android, WP8Player, WebGLPlayer }
 
     public enum SystemLanguage { English, Korean, Chinese, Spanish, Portuguese, Russian, Japanese, French, Unknown }
 

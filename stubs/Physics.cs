@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Impulse }
 
     public class Collider : Component
     {
@@ -65,26 +65,18 @@ namespace UnityEngine
     {
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1f;
         public Vector3 velocity { get; set; }
         internal Vector3 lastPosition;
         internal bool tracked;
         internal Vector3 impactVelocity;
 
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (mode == ForceMode.Impulse) velocity += force / mass;
-            else if (mode == ForceMode.VelocityChange) velocity += force;
-            else velocity += force / (mode == ForceMode.Force ? mass : 1f) * Time.deltaTime;
-        }
+        // An impulse on a body of mass 1 changes its velocity by the force.
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
     }
 
     public class Collision
     {
         public Vector3 relativeVelocity { get; internal set; }
-        public Collider collider { get; internal set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct Ray
@@ -97,9 +89,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Collider collider { get; internal set; }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
@@ -176,8 +165,8 @@ namespace UnityEngine
                 {
                     Vector3 va = owner[a] != null ? owner[a].impactVelocity : Vector3.zero;
                     Vector3 vb = owner[b] != null ? owner[b].impactVelocity : Vector3.zero;
-                    SendTo(a, owner[a], "OnCollisionEnter", new Collision { collider = b, relativeVelocity = va - vb });
-                    SendTo(b, owner[b], "OnCollisionEnter", new Collision { collider = a, relativeVelocity = vb - va });
+                    SendTo(a, owner[a], "OnCollisionEnter", new Collision { relativeVelocity = va - vb });
+                    SendTo(b, owner[b], "OnCollisionEnter", new Collision { relativeVelocity = vb - va });
                 }
             }
         }
@@ -253,7 +242,7 @@ namespace UnityEngine
                 {
                     nearest = t;
                     found = true;
-                    hitInfo = new RaycastHit { point = ray.GetPoint(t), distance = t, collider = c };
+                    hitInfo = new RaycastHit { point = ray.GetPoint(t) };
                 }
             }
             return found;

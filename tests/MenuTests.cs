@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -40,7 +42,14 @@ public class MenuTests
         Assert.True(Camera.main.transform.position.y < 100f);
         entrance ent = Play.Find<entrance>("entrance");
         Assert.True(Play.Private<Animator>(ent, "animBadMaster").GetCurrentAnimatorStateInfo(0).IsName("laugh"));
-        Assert.True(ent.animSon != null);
+        List<string> moves = UnitLib.getActionListByCharType(eCharType.Type_myChar).Select(a => UnitLib.getActionData(a).actionName).ToList();
+        HashSet<string> played = new HashSet<string>();
+        for (int i = 0; i < 120; i++)
+        {
+            Game.Frame();
+            played.UnionWith(moves.Where(m => ent.animSon.GetCurrentAnimatorStateInfo(0).IsName(m)));
+        }
+        Assert.True(played.Count >= 3);
         Assert.Equal(0, Game.Exceptions);
 
         Play.Start("entrance", d => d.RecordBestFloor = 19);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 // Jobs 8-11, 24, 25: new game, fast start, intro story, floor intro, settings editor, suit viewer.
@@ -142,9 +143,15 @@ public class StoryTests
         Game.Hold(700f, 300f, 0.1f);
         Game.Frame(Drag(640f));
         Game.Frame(Drag(580f));
+        Game.Frame(Drag(640f));
         Game.Wait(1f);
-        itemscene_notused scene = Play.Find<itemscene_notused>("itemscene_notused");
-        Assert.True(UnityEngine.Camera.main.transform.position.x > 1f);
+        List<UnityEngine.GameObject> suits = Play.Private<List<UnityEngine.GameObject>>(Play.Find<itemscene_notused>("itemscene_notused"), "chaItemList");
+        Assert.Equal(22, suits.Count);
+        Assert.Equal(new[] { 0.75f, 1f, 0.75f }, suits.Take(3).Select(s => s.transform.localScale.x).ToArray());
+        Assert.InRange(UnityEngine.Camera.main.transform.position.x, 1.4f, 1.6f);
+        float yaw = suits[1].transform.localEulerAngles.y;
+        Game.Frame();
+        Assert.NotEqual(yaw, suits[1].transform.localEulerAngles.y);
         Game.Click("ButtonSelect");
         Assert.Equal("entrance", Game.Scene);
     }
