@@ -37,6 +37,12 @@ public static class Game
         Player.SetInput(null);
     }
 
+    // A player touches a scene only once it has had its first frame.
+    static void Started()
+    {
+        if (!Player.SceneStarted) Frame();
+    }
+
     public static void Wait(float seconds)
     {
         int frames = (int)Math.Round(seconds / Player.FrameStep);
@@ -52,6 +58,7 @@ public static class Game
     // Presses the active, interactable button (its onClick, as wired), then runs the frame.
     public static bool Click(string name)
     {
+        Started();
         Button b = Active<Button>(name);
         if (b == null || !b.interactable)
         {
@@ -66,6 +73,7 @@ public static class Game
     // Types into the input field and submits it (onEndEdit), then runs the frame.
     public static bool Type(string name, string text)
     {
+        Started();
         InputField f = Active<InputField>(name);
         if (f == null)
         {
@@ -94,13 +102,28 @@ public static class Game
     // A touch held at a screen point for the given seconds.
     public static void Hold(float x, float y, float seconds, bool overUI = false)
     {
-        Frame(Pointer(x, y, TouchPhase.Began, overUI));
-        int frames = (int)Math.Round(seconds / Player.FrameStep);
-        for (int i = 1; i < frames; i++) Frame(Pointer(x, y, TouchPhase.Stationary, overUI));
-        Frame(Pointer(x, y, TouchPhase.Ended, overUI));
+        Stroke(x, y, x, y, seconds, TouchPhase.Stationary, overUI);
     }
 
-    // Two fingers moving apart by the given pixels.
+    // One finger pressed at x1,y1, moved to x2,y2 over the given seconds, lifted.
+    public static void Drag(float x1, float y1, float x2, float y2, float seconds)
+    {
+        Stroke(x1, y1, x2, y2, seconds, TouchPhase.Moved, false);
+    }
+
+    static void Stroke(float x1, float y1, float x2, float y2, float seconds, TouchPhase between, bool overUI)
+    {
+        Frame(Pointer(x1, y1, TouchPhase.Began, overUI));
+        int frames = (int)Math.Round(seconds / Player.FrameStep);
+        for (int i = 1; i < frames; i++)
+        {
+            float t = i / (frames - 1f);
+            Frame(Pointer(x1 + (x2 - x1) * t, y1 + (y2 - y1) * t, between, overUI));
+        }
+        Frame(Pointer(x2, y2, TouchPhase.Ended, overUI));
+    }
+
+    // Two fingers moving apart by the given pixels, then lifted.
     public static void Pinch(float pixels)
     {
         float cx = Player.ScreenWidth / 2f, cy = Player.ScreenHeight / 2f;
@@ -114,6 +137,7 @@ public static class Game
             input.touches.Add(new Touch { fingerId = 1, position = new Vector2(cx + spans[i], cy), phase = phases[i] });
             Frame(input);
         }
+        Frame();
     }
 
     public static void Scroll(float amount) { Frame(new FrameInput { scroll = amount }); }
@@ -155,15 +179,13 @@ public static class Game
         return f != null ? f.text : null;
     }
 
-    public static float Slider(string name)
-    {
-        return Active<Slider>(name).value;
-    }
-
     public static string Show()
     {
+        Started();
         StringBuilder sb = new StringBuilder();
         sb.AppendLine("scene " + Scene + "  time " + Time.time.ToString("F2", CultureInfo.InvariantCulture));
+        Camera cam = Camera.main;
+        if (cam != null) sb.AppendLine(FormattableString.Invariant($"camera x {cam.transform.position.x:F2} y {cam.transform.position.y:F2} z {cam.transform.position.z:F2} fov {cam.fieldOfView:F1}"));
         foreach (Text t in Shown<Text>()) sb.AppendLine(PathOf(t.transform) + ": " + t.text);
         foreach (InputField f in Shown<InputField>()) sb.AppendLine(PathOf(f.transform) + ": [" + f.text + "]");
         foreach (Slider s in Shown<Slider>()) sb.AppendLine(PathOf(s.transform) + ": " + s.value.ToString("F2", CultureInfo.InvariantCulture));

@@ -5,7 +5,7 @@ using System.Globalization;
 
 public static class Program
 {
-    const string Help = "commands: wait S | click NAME | type NAME TEXT | tap X Y | hold X Y S | pinch PIXELS | scroll AMOUNT | key Escape | ad finished|skipped|failed | show | quit";
+    const string Help = "commands: wait S | click NAME | type NAME TEXT | tap X Y | hold X Y S | drag X1 Y1 X2 Y2 S | pinch PIXELS | scroll AMOUNT | key Escape | ad finished|skipped|failed | show | quit";
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
@@ -29,6 +29,7 @@ public static class Program
         while (!UnityEngine.Player.QuitRequested && (line = Console.ReadLine()) != null)
         {
             string[] w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            string[] n = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (w.Length == 0) continue;
             try
             {
@@ -38,7 +39,8 @@ public static class Program
                     case "click": Game.Click(w[1]); break;
                     case "type": Game.Type(w[1], w.Length > 2 ? w[2] : string.Empty); break;
                     case "tap": Game.Tap(F(w[1]), F(w[2])); break;
-                    case "hold": string[] h = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries); Game.Hold(F(h[1]), F(h[2]), F(h[3])); break;
+                    case "hold": Game.Hold(F(n[1]), F(n[2]), F(n[3])); break;
+                    case "drag": Game.Drag(F(n[1]), F(n[2]), F(n[3]), F(n[4]), F(n[5])); break;
                     case "pinch": Game.Pinch(F(w[1])); break;
                     case "scroll": Game.Scroll(F(w[1])); break;
                     case "key": Game.Key(w[1]); break;

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 21-23: camera, obstacles, hit feedback.
-public class ArenaTests
+public class ArenaTests : GameTest
 {
     [Fact]
     public void CameraCyclesFourSavedViewsZoomsWithinBoundsAndFollowsTheFighter()
@@ -25,6 +25,8 @@ public class ArenaTests
         float fov = Camera.main.fieldOfView;
         Game.Pinch(50f);
         Assert.Equal(fov - 5f, Camera.main.fieldOfView, 3);
+        Game.Pinch(50f);
+        Assert.Equal(fov - 10f, Camera.main.fieldOfView, 3);
         Game.Pinch(-2000f);
         Assert.Equal(100f, Camera.main.fieldOfView);
         Game.Pinch(2000f);

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // Jobs 12-16: fighting a floor, tap and hold, items and the pet, skills, mana and burning.
-public class FightTests
+public class FightTests : GameTest
 {
     static List<CharNav> Enemies()
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 17-20: floor clear, game over, give up, play speed.
-public class FloorTests
+public class FloorTests : GameTest
 {
     [Fact]
     public void ClearedFloorPaysOnceAndCarriesTheFighterToTheNextFloor()

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // Jobs 1-7: boot, title screen, language, sound, exit dialog, upgrade page, continue.
-public class MenuTests
+public class MenuTests : GameTest
 {
     [Fact]
     public void FirstBootTakesTheMachineLanguageAndKeepsIt()
@@ -35,9 +35,9 @@ public class MenuTests
     [Fact]
     public void TitleScreenRunsItsIntroAndOffersTheFastStartFromFloor20()
     {
-        Play.Start("entrance", d => d.RecordBestFloor = 41);
+        Play.Start("logo", d => { d.OptionLanguage = 1; d.RecordBestFloor = 41; });
         Game.Wait(12f);
-        Assert.Equal("Start", Game.Text("ButtonStart/Text0"));
+        Assert.Equal("시작", Game.Text("ButtonStart/Text0"));
         Assert.Equal("F20", Game.Text("ButtonStartFast/Text1"));
         Assert.True(Camera.main.transform.position.y < 100f);
         entrance ent = Play.Find<entrance>("entrance");

@@ -11,12 +11,13 @@ public static class Play
 {
     public static string Prefs;
 
-    // A new prefs file; the game's statics back to a fresh process's values.
+    // A new prefs file in place of the last; the game's statics back to a fresh process's values.
     public static void FreshPrefs(Action<DfUserData> save = null)
     {
+        if (Prefs != null) File.Delete(Prefs);
         Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
         PlayerPrefs.FilePath = Prefs;
-        DfLangLib.setCurLangIdx(-1);
+        DfLangLib.setCurLangIdx(0);
         StageLib.setCurrentFloor(StageLib.DEF_FLOOR_START);
         StageChange.isStart = false;
         save?.Invoke(DfUserData.Instance);
@@ -34,7 +35,7 @@ public static class Play
     public static void Restart(string scene, int seed = 1)
     {
         PlayerPrefs.FilePath = Prefs;
-        DfLangLib.setCurLangIdx(-1);
+        DfLangLib.setCurLangIdx(0);
         Game.Start(scene, seed, Prefs);
     }
 
@@ -79,4 +80,14 @@ public static class Play
     public static T Private<T>(object o, string field) { return (T)Field(o, field).GetValue(o); }
 
     public static void SetPrivate(object o, string field, object value) { Field(o, field).SetValue(o, value); }
+}
+
+// A test of the game; its prefs file is removed after it.
+public abstract class GameTest : IDisposable
+{
+    public void Dispose()
+    {
+        if (Play.Prefs != null) File.Delete(Play.Prefs);
+        Play.Prefs = null;
+    }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The rules the jobs rest on, where a branch could break unseen.
-public class RuleTests
+public class RuleTests : GameTest
 {
     [Fact]
     public void DamageFallsWithTheLevelGapAndBlockingAndOneSwingCountsOnce()

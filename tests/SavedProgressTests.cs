@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 26: saved progress survives a restart.
-public class SavedProgressTests
+public class SavedProgressTests : GameTest
 {
     [Fact]
     public void ValuesChangedInThePrefsEditorAreReadBackAfterARestart()

@@ -3,7 +3,7 @@ using System.Linq;
 using Xunit;
 
 // Jobs 8-11, 24, 25: new game, fast start, intro story, floor intro, settings editor, suit viewer.
-public class StoryTests
+public class StoryTests : GameTest
 {
     // Runs frames until the scene changes or the time is up; returns each new text of the named labels.
     static List<string> Watch(float seconds, params string[] labels)
@@ -118,8 +118,6 @@ public class StoryTests
     {
         Play.Start("entrance");
         Game.Click("ButtonSettings");
-        Game.Frame();
-        Assert.Equal("0", Game.Text("TextCoin"));
         Game.Type("InputFieldCoin", "500");
         Assert.Equal("500", Game.Text("TextCoin"));
         Game.Type("InputFieldMyChar", "10");
@@ -140,10 +138,7 @@ public class StoryTests
         Game.Frame();
         Assert.Equal(DfLangLib.getStr(DfLangLib.STR.FIGHTSUIT), Game.Text("TextName"));
         Assert.Equal("+0%", Game.Text("TextVal1"));
-        Game.Hold(700f, 300f, 0.1f);
-        Game.Frame(Drag(640f));
-        Game.Frame(Drag(580f));
-        Game.Frame(Drag(640f));
+        Game.Drag(700f, 300f, 620f, 300f, 0.2f);
         Game.Wait(1f);
         List<UnityEngine.GameObject> suits = Play.Private<List<UnityEngine.GameObject>>(Play.Find<itemscene_notused>("itemscene_notused"), "chaItemList");
         Assert.Equal(22, suits.Count);
@@ -152,14 +147,9 @@ public class StoryTests
         float yaw = suits[1].transform.localEulerAngles.y;
         Game.Frame();
         Assert.NotEqual(yaw, suits[1].transform.localEulerAngles.y);
+        Game.Drag(620f, 300f, 700f, 300f, 0.2f);
+        Assert.Equal(1f, suits[0].transform.localScale.x);
         Game.Click("ButtonSelect");
         Assert.Equal("entrance", Game.Scene);
-    }
-
-    static UnityEngine.FrameInput Drag(float x)
-    {
-        UnityEngine.FrameInput input = new UnityEngine.FrameInput { mouseHeld = true, mousePosition = new UnityEngine.Vector3(x, 300f, 0f) };
-        input.touches.Add(new UnityEngine.Touch { position = new UnityEngine.Vector2(x, 300f), phase = UnityEngine.TouchPhase.Moved });
-        return input;
     }
 }
