@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's plain physics: sphere and (axis-aligned) box colliders, a
-// Rigidbody that falls and rests on solid boxes, trigger and collision messages, and Raycast.
+// Rigidbody that falls, slows by its drag, rests on solid boxes and is pushed out of their sides,
+// trigger and collision messages, and Raycast.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -65,6 +67,7 @@ namespace UnityEngine
     {
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
+        public float drag { get; set; }
         public Vector3 velocity { get; set; }
         internal Vector3 lastPosition;
         internal bool tracked;
@@ -129,9 +132,12 @@ namespace UnityEngine
                 Vector3 moved = dt > 0f && rb.tracked ? (pos - rb.lastPosition) / dt : Vector3.zero;
                 if (rb.isKinematic) { rb.impactVelocity = moved; continue; }
                 if (rb.useGravity) rb.velocity += new Vector3(0f, -9.81f * dt, 0f);
+                rb.velocity *= Math.Max(0f, 1f - rb.drag * dt);
                 rb.impactVelocity = moved + rb.velocity;
                 Vector3 next = pos + rb.velocity * dt;
-                Land(rb, colliders, owner, pos, ref next);
+                if (!OwnBounds(rb, colliders, owner, out Vector3 min, out Vector3 max)) { rb.transform.position = next; continue; }
+                Land(rb, colliders, owner, min, max, pos, ref next);
+                PushOut(rb, colliders, owner, min + (next - pos), max + (next - pos), ref next);
                 rb.transform.position = next;
             }
             foreach (Rigidbody rb in bodies) { rb.lastPosition = rb.transform.position; rb.tracked = true; }
@@ -161,7 +167,7 @@ namespace UnityEngine
                     SendTo(a, owner[a], "OnTriggerEnter", b);
                     SendTo(b, owner[b], "OnTriggerEnter", a);
                 }
-                else
+                else if (Dynamic(owner[a]) || Dynamic(owner[b]))
                 {
                     Vector3 va = owner[a] != null ? owner[a].impactVelocity : Vector3.zero;
                     Vector3 vb = owner[b] != null ? owner[b].impactVelocity : Vector3.zero;
@@ -171,17 +177,19 @@ namespace UnityEngine
             }
         }
 
+        static bool Dynamic(Rigidbody rb) { return rb != null && !rb.isKinematic; }
+
         static void SendTo(Collider c, Rigidbody rb, string message, object arg)
         {
             Player.SendMessage(c.gameObject, message, arg);
             if (rb != null && rb.gameObject != c.gameObject) Player.SendMessage(rb.gameObject, message, arg);
         }
 
-        // A falling body stops on the top of a solid box it reaches from above.
-        static void Land(Rigidbody rb, List<Collider> colliders, Dictionary<Collider, Rigidbody> owner, Vector3 pos, ref Vector3 next)
+        // The bounds of the body's own solid colliders.
+        static bool OwnBounds(Rigidbody rb, List<Collider> colliders, Dictionary<Collider, Rigidbody> owner, out Vector3 min, out Vector3 max)
         {
             bool any = false;
-            Vector3 min = Vector3.zero, max = Vector3.zero;
+            min = max = Vector3.zero;
             foreach (Collider c in colliders)
             {
                 if (c.isTrigger || !ReferenceEquals(owner[c], rb)) continue;
@@ -193,7 +201,12 @@ namespace UnityEngine
                     max = new Vector3(Math.Max(max.x, cmax.x), Math.Max(max.y, cmax.y), Math.Max(max.z, cmax.z));
                 }
             }
-            if (!any) return;
+            return any;
+        }
+
+        // A falling body stops on the top of a solid box it reaches from above.
+        static void Land(Rigidbody rb, List<Collider> colliders, Dictionary<Collider, Rigidbody> owner, Vector3 min, Vector3 max, Vector3 pos, ref Vector3 next)
+        {
             Vector3 d = next - pos;
             float bottom = min.y, newBottom = min.y + d.y;
             float best = float.NegativeInfinity;
@@ -207,6 +220,27 @@ namespace UnityEngine
             if (best == float.NegativeInfinity) return;
             next.y += best - newBottom;
             rb.velocity = Vector3.zero;
+        }
+
+        // A body inside a solid box of another object goes back out of its nearest side, where
+        // that is nearer than its top.
+        static void PushOut(Rigidbody rb, List<Collider> colliders, Dictionary<Collider, Rigidbody> owner, Vector3 min, Vector3 max, ref Vector3 next)
+        {
+            foreach (Collider c in colliders)
+            {
+                if (!(c is BoxCollider) || c.isTrigger || ReferenceEquals(owner[c], rb)) continue;
+                c.Bounds(out Vector3 bmin, out Vector3 bmax);
+                float[] depth = { bmax.x - min.x, max.x - bmin.x, bmax.z - min.z, max.z - bmin.z };
+                float top = bmax.y - min.y;
+                if (max.y <= bmin.y || top <= Skin || depth.Min() <= 0f) continue;
+                int side = Array.IndexOf(depth, depth.Min());
+                if (depth[side] >= top) continue;
+                Vector3 shift = side == 0 ? new Vector3(depth[0], 0f, 0f) : side == 1 ? new Vector3(-depth[1], 0f, 0f)
+                    : side == 2 ? new Vector3(0f, 0f, depth[2]) : new Vector3(0f, 0f, -depth[3]);
+                next += shift;
+                min += shift;
+                max += shift;
+            }
         }
 
         static bool Overlap(Collider a, Collider b)

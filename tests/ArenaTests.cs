@@ -52,18 +52,8 @@ public class ArenaTests : GameTest
         Assert.NotEmpty(crates);
         Assert.All(crates, c => Assert.True(System.Math.Abs(c.transform.position.x) > 2f && System.Math.Abs(c.transform.position.z) > 2f));
 
-        envBox crate = crates.OrderBy(c => c.transform.position.y).Last();
-        GameObject coin = (GameObject)Object.Instantiate(Resources.Load("modelMass/effect/itemCoin"));
-        coin.transform.position = crate.transform.position + new Vector3(0f, 4f, 0f);
-        float vital = crate.vital;
-        Game.Wait(1.5f);
-        Assert.True(crate.vital < vital);
-
-        int items = Drops();
-        crate.vital = 0f;
-        Game.Frame();
-        Game.Frame();
-        Assert.True(crate == null);
+        int items = 0;
+        Assert.True(Play.Until(() => { if (crates.Any(c => c == null)) return true; items = Drops(); return false; }, 60f));
         Assert.True(Drops() - items >= 5);
     }
 

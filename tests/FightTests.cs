@@ -25,18 +25,19 @@ public class FightTests : GameTest
         Play.Start("showdown");
         int most = 0, kills = 0;
         float lowest = Play.Fighter.vital, cap = Play.Fighter.vitalCap;
-        bool landed = false;
+        bool landed = false, inside = true;
         string killText = null;
         for (int i = 0; i < 60 * 60 && Game.Scene == "showdown" && Play.Fighter != null; i++)
         {
             most = System.Math.Max(most, Play.Mass.getEnemyTeamUnitCount());
             lowest = System.Math.Min(lowest, Play.Fighter.vital);
             landed |= Enemies().Any(e => e.transform.position.y < 0.1f && e.currentAction != eDfActionType.Type_Null);
+            inside &= Enemies().All(e => System.Math.Abs(e.transform.position.x) < 22f && System.Math.Abs(e.transform.position.z) < 22f && e.transform.position.y > -1f);
             kills = Play.Mass.killCount;
             killText = Game.Text("TextKillCount");
             Game.Frame();
         }
-        Assert.True(landed);
+        Assert.True(landed && inside);
         Assert.InRange(most, 1, StageLib.getEnemyLimitCountbyStageLevel(1));
         Assert.True(kills > 0);
         Assert.Equal(kills + "/11", killText);
@@ -73,11 +74,30 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void DropsFromKillsArePickedUpForCoins()
+    public void DropsRestNearWhereTheyFellAndArePickedUpDuringTheFloor()
     {
         Play.Start("showdown");
-        Assert.True(Play.Until(() => Game.Text("TextCoin") != "0", 60f));
-        Assert.True(Play.Mass.killCount > 0);
+        Dictionary<item, (Vector3 from, float at, bool coin)> drops = new Dictionary<item, (Vector3, float, bool)>();
+        int coins = 0;
+        float farthest = 0f;
+        for (int i = 0; i < 60 * 60 && coins == 0; i++)
+        {
+            Game.Frame();
+            foreach (item it in GameObject.Find("item").GetComponentsInChildren<item>())
+            {
+                if (!drops.ContainsKey(it)) drops[it] = (it.transform.position, Time.time, Play.Private<eItemType>(it, "type") == eItemType.eCoin);
+            }
+            foreach (KeyValuePair<item, (Vector3 from, float at, bool coin)> d in drops.ToList())
+            {
+                if (d.Key == null && Time.time - d.Value.at < 9.9f && d.Value.coin) coins++;
+                if (d.Key == null) drops.Remove(d.Key);
+                else if (Time.time - d.Value.at > 3f) farthest = System.Math.Max(farthest, Vector3.Distance(d.Key.transform.position, d.Value.from + new Vector3(0f, 0.8f - 4f, 0f)));
+            }
+        }
+        Assert.Equal(1, coins);
+        Assert.Equal("1", Game.Text("TextCoin"));
+        Assert.Null(Game.Text("TextRFloorVal"));
+        Assert.InRange(farthest, 0.1f, 3f);
     }
 
     [Fact]
