@@ -339,7 +339,6 @@ public class entrance : MonoBehaviour {
 	/// </summary>
 	public void OnBtnStartwithAD() {
 		this.playButtonClickSound ();
-		StageChange.isStart = true;
 		this.showAD (0);
 	}
 
@@ -379,6 +378,7 @@ public class entrance : MonoBehaviour {
 		upgrade cUpgrade = gameObject.GetComponent<upgrade> ();
 		if (cUpgrade != null) {
 			cUpgrade.updateCanvas ();
+			cUpgrade.updateButtonInteractable ();
 		}
 	}
 
@@ -497,6 +497,7 @@ public class entrance : MonoBehaviour {
 			if (this.adHandler.status == eAdStatus.Type_Finished) {
 				// The status is reset first so a finished ad is acted on only once.
 				this.adHandler.adStatusReset ();
+				StageChange.isStart = true;
 				int myRecordSerial = DfUserData.Instance.levelMyChar;
 				// Resume setup: half the best floor (minimum 1), full vitality, mana cap equal to
 				// the vitality cap, empty mana, not burning. For example, best 45 resumes at floor

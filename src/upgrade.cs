@@ -190,7 +190,7 @@ public class upgrade : MonoBehaviour {
     /// Skills unlock at character level 5 (Hadoken), 10 (Atata) and 15 (Brother). A locked button
     /// shows the required player level in its slot-1 text.
     /// </summary>
-    void updateButtonInteractable()
+    public void updateButtonInteractable()
     {
         int curCharLevel = DfUserData.Instance.levelMyChar;
         if (btnSkHadoken != null)

@@ -74,6 +74,8 @@ public class MenuTests : GameTest
         Assert.Equal("English", Game.Text("ButtonLang/Text0"));
         Assert.Equal("Health", upg.textGridMyChars[0].text);
         Assert.Equal(0, DfUserData.Instance.OptionLanguage);
+        Game.Click("ButtonUpgrade");
+        Assert.Equal("Player Lv.5", Game.Text("ButtonSkillHadoken/Text1"));
     }
 
     [Fact]

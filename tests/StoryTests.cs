@@ -46,16 +46,23 @@ public class StoryTests : GameTest
     [Fact]
     public void FastStartWithAFinishedAdOpensHalfTheBestFloorAtFullHealth()
     {
-        Play.Start("entrance", d => { d.RecordBestFloor = 40; d.levelMyChar = 3; d.SCacheVital = 5f; });
+        Play.Start("entrance", d => { d.RecordBestFloor = 40; d.levelMyChar = 100; d.SCacheCurrentFloor = 9; });
+        Game.Key("Escape");
         Game.Ad("failed");
         Game.Click("ButtonStartFast");
         Game.Wait(0.5f);
         Assert.Equal("entrance", Game.Scene);
         Assert.Equal("Start", Game.Text("ButtonStart/Text0"));
+        Game.Click("ButtonOK");
+        Assert.True(Play.Until(() => Game.Scene == "stagechange", 300f));
+        Game.Frame();
+        Assert.Equal("Boss Floor", Game.Text("TextStage"));
 
+        Play.Start("entrance", d => { d.RecordBestFloor = 40; d.levelMyChar = 3; d.SCacheVital = 5f; });
         Game.Click("ButtonStartFast");
         Game.Wait(0.5f);
         Assert.Equal("stagechange", Game.Scene);
+        Assert.Equal("Start", Game.Text("TextStage"));
         Watch(30f);
         Game.Frame();
         Assert.Equal("showdown", Game.Scene);
