@@ -36,7 +36,6 @@ namespace UnityEngine
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             return Player.Clone(original);
         }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
     }
 
     public sealed class GameObject : Object

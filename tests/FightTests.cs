@@ -60,15 +60,12 @@ public class FightTests : GameTest
         Game.Wait(1f);
         Vector3 far = me.transform.position + new Vector3(8f, 0f, 0f);
         far.y = 0f;
-        float before = Vector3.Distance(me.transform.position, far);
         p = Play.ToScreen(far);
-        Game.Hold(p.x, p.y, 0.5f);
-        Assert.True(Vector3.Distance(me.transform.position, far) < before - 1f);
+        Game.Hold(p.x, p.y, 1.5f);
+        Assert.True(Vector3.Distance(me.transform.position, far) < 1.5f);
 
-        eDfActionType action = me.currentAction;
-        Quaternion facing = me.transform.rotation;
         Game.Wait(1f);
-        action = me.currentAction;
+        eDfActionType action = me.currentAction;
         Game.Tap(p.x, p.y, true);
         Assert.Equal(action, me.currentAction);
     }
@@ -206,8 +203,8 @@ public class FightTests : GameTest
         Assert.True(me.transform.Find("burn").gameObject.activeSelf);
         Assert.Equal(2f, me.getDamageRate());
         Image bar = Play.Mass.SliderManaImage;
-        HashSet<string> colors = new HashSet<string>();
-        for (int i = 0; i < 10; i++) { Game.Frame(); colors.Add(bar.color.ToString()); }
+        HashSet<Color> colors = new HashSet<Color>();
+        for (int i = 0; i < 10; i++) { Game.Frame(); colors.Add(bar.color); }
         Assert.Equal(2, colors.Count);
         Assert.True(Play.Until(() => !me.isBurning, 11f));
         Assert.InRange(me.mana, -5f, 0f);

@@ -133,8 +133,10 @@ public class MenuTests : GameTest
         Game.Click("ButtonMy");
         Assert.Equal("900", Game.Text("TextCoinVal"));
         Assert.Equal("Lv.2", Game.Text("ButtonMy/Text1"));
+        Assert.Equal("220", Game.Text("ButtonMy/Text2"));
         Game.Click("ButtonSkillBlast");
         Assert.Equal("870", Game.Text("TextCoinVal"));
+        Assert.Equal("66", Game.Text("ButtonSkillBlast/Text2"));
         Assert.Equal(2, DfUserData.Instance.levelSkillBlast);
 
         while (DfUserData.Instance.TotalCoin >= UnitLib.getRequiredCoinToCharUpgrade(DfUserData.Instance.levelMyChar)) Game.Click("ButtonMy");

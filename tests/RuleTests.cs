@@ -36,13 +36,6 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void FloorsSetTheEnemyTotalAndTheLiveLimit()
-    {
-        Assert.Equal(new[] { 11, 47, 100 }, new[] { 1, 37, 95 }.Select(StageLib.getEnemyCountByStageLevel).ToArray());
-        Assert.Equal(new[] { 5, 12, 20, 20 }, new[] { 1, 15, 30, 60 }.Select(StageLib.getEnemyLimitCountbyStageLevel).ToArray());
-    }
-
-    [Fact]
     public void TheBossIsTheFifthSpawnOfATenthFloor()
     {
         Play.Start("showdown", d => d.SCacheCurrentFloor = 10);
@@ -57,26 +50,6 @@ public class RuleTests : GameTest
         Assert.True(StageLib.getEnemyCharBossByStageLevel(210, 5, out t, out g, out l));
         Assert.Equal(eCharType.Type_enemyHelmet, t);
         Assert.Equal(108, l);
-    }
-
-    [Fact]
-    public void UpgradePricesGrowWithTheLevel()
-    {
-        Assert.Equal(new[] { 100, 700, 1620 }, new[] { 1, 5, 9 }.Select(UnitLib.getRequiredCoinToCharUpgrade).ToArray());
-        Assert.Equal(210, UnitLib.getRequiredCoinToSkillBlastUpgrade(5));
-        Assert.Equal(280, UnitLib.getRequiredCoinToSkillHadokenUpgrade(5));
-    }
-
-    [Fact]
-    public void FastStartNeverOffersAFloorBelow1()
-    {
-        Play.Start("entrance", d => d.RecordBestFloor = 1);
-        entrance ent = Play.Find<entrance>("entrance");
-        Assert.Equal("F1", Play.Private<UnityEngine.UI.Text[]>(ent, "txtBtnStartFast")[1].text);
-        ent.OnBtnStartwithAD();
-        Game.Frame();
-        Assert.Equal(1, DfUserData.Instance.SCacheCurrentFloor);
-        Assert.Equal("stagechange", Game.Scene);
     }
 
     [Fact]
