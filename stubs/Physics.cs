@@ -3,7 +3,6 @@
 // trigger and collision messages, and Raycast.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -230,13 +229,11 @@ namespace UnityEngine
             {
                 if (!(c is BoxCollider) || c.isTrigger || ReferenceEquals(owner[c], rb)) continue;
                 c.Bounds(out Vector3 bmin, out Vector3 bmax);
-                float[] depth = { bmax.x - min.x, max.x - bmin.x, bmax.z - min.z, max.z - bmin.z };
-                float top = bmax.y - min.y;
-                if (max.y <= bmin.y || top <= Skin || depth.Min() <= 0f) continue;
-                int side = Array.IndexOf(depth, depth.Min());
-                if (depth[side] >= top) continue;
-                Vector3 shift = side == 0 ? new Vector3(depth[0], 0f, 0f) : side == 1 ? new Vector3(-depth[1], 0f, 0f)
-                    : side == 2 ? new Vector3(0f, 0f, depth[2]) : new Vector3(0f, 0f, -depth[3]);
+                float left = bmax.x - min.x, right = max.x - bmin.x, back = bmax.z - min.z, front = max.z - bmin.z;
+                float least = Math.Min(Math.Min(left, right), Math.Min(back, front)), top = bmax.y - min.y;
+                if (max.y <= bmin.y || top <= Skin || least <= 0f || least >= top) continue;
+                Vector3 shift = least == left ? new Vector3(left, 0f, 0f) : least == right ? new Vector3(-right, 0f, 0f)
+                    : least == back ? new Vector3(0f, 0f, back) : new Vector3(0f, 0f, -front);
                 next += shift;
                 min += shift;
                 max += shift;
