@@ -465,7 +465,7 @@ public partial class CharNav : MonoBehaviour {
                         // world position only when the fighter has no offset parent.
                         if (team == 1) {
                             // 아이템을 남긴다...
-                            StageLib.createItem(grade, level, this.transform.localPosition);
+                            StageLib.createItem(grade, this.level, this.transform.localPosition);
                         }
                     }
                     
@@ -676,7 +676,7 @@ public partial class CharNav : MonoBehaviour {
 	}
 
 	public void jangPungBrother() {
-        if (aud10 != null && audioClipAtata != null) {
+        if (aud10 != null && audioClipBrother != null) {
 			aud10.clip = audioClipBrother;
 			aud10.Play();
 		}

@@ -76,7 +76,7 @@ public class CharPet : MonoBehaviour {
 
     void updateDirection(GameObject go) {
         if (go != null) {
-            Vector3 lookVector = shortestPos - transform.position;
+            Vector3 lookVector = shortestPos - transform.localPosition;
             transform.rotation = Quaternion.LookRotation(lookVector);
         }
     }

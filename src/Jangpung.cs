@@ -14,6 +14,7 @@ public class Jangpung : MonoBehaviour
     /// runs.
     /// </summary>
     private static int id = 0;			    // 싸움 시작 부터 터진 장풍 수
+    private int myId = 0;                   // 이 장풍이 터질 때의 번호
     public int janpungLevel = 1;            // 장풍 레벨
 
     private AudioSource aud;
@@ -47,9 +48,10 @@ public class Jangpung : MonoBehaviour
         {
             Destroy(gameObject, 1f);
         }
-        // The count goes up when a blast starts, not when it hits, so getAttackId gives the count
-        // at the time it is called.
+        // The count goes up when a blast starts, not when it hits; each blast keeps its own number
+        // for getAttackId.
         id++;
+        myId = id;
     }
     
     void Update( )
@@ -115,7 +117,7 @@ public class Jangpung : MonoBehaviour
     // 현재 시작 이후 터진 장풍 수
     public int getAttackId( )
     {
-        return UnitLib.DEF_ATTACKID_HADOKEN + id;
+        return UnitLib.DEF_ATTACKID_HADOKEN + myId;
     }
 
     public int getJapungLevel( )

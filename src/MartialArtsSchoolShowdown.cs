@@ -185,9 +185,8 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// GetKey is true for every frame the back key is held, so the give-up dialog is
-			// reopened each of those frames.
-			if (Input.GetKey(KeyCode.Escape))
+			// GetKeyDown is true only on the frame the back key is pressed.
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				OnBtnGiveUpDlgShow ();
 			}
@@ -1388,9 +1387,9 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 			}
 			if (adHandler.status == eAdStatus.Type_Failure) {
 				adHandler.adStatusReset ();
-				// If the ad fails, the speed saved in showAD is set back directly, without
-				// updating the speed label or the stored option.
-				Time.timeScale = timeScaleForAd;
+				// If the ad fails, the speed saved in showAD is set back, with the label and the
+				// stored option.
+				applyPlaySpeed (timeScaleForAd, true);
 			}
 		}
 	}

@@ -191,9 +191,9 @@ public class StageChange : MonoBehaviour
 			GameObject goBar = goEn.gameObject.transform.Find("energyBar").gameObject;
 			if( goBar != null ) { goBar.SetActive(false); }
 			navEn = goEn.gameObject.GetComponent<CharNavEnemy>();
-			// The eulAng argument is not applied; the enemy always faces 180 degrees, toward the
+			// The eulAng argument is not applied; the enemy always faces 270 degrees, toward the
 			// player who faces 90 degrees from x = -4.
-			goEn.transform.localEulerAngles = new Vector3(0.0f,180.0f,0.0f);
+			goEn.transform.localEulerAngles = new Vector3(0.0f,270.0f,0.0f);
 			Rigidbody rb = goEn.GetComponent<Rigidbody>();
 			if( rb != null ) {
 				// Kinematic so the boss's moves and physics cannot push it around or make it fall

@@ -188,13 +188,13 @@ public class itemscene_notused : MonoBehaviour
 				txtName.text = DfLangLib.getStr (cid.name);
 
 			if (txtV1 != null) 
-				txtV1.text = (cid.vitalRate < 0 ? "-" : "+") + cid.vitalRate + "%";
+				txtV1.text = (cid.vitalRate < 0 ? "" : "+") + cid.vitalRate + "%";
 
 			if (txtV2 != null)
-				txtV2.text = (cid.damageRate < 0 ? "-" : "+") + cid.damageRate + "%";
+				txtV2.text = (cid.damageRate < 0 ? "" : "+") + cid.damageRate + "%";
 
 			if (txtV3 != null)
-				txtV3.text = (cid.agilityRate < 0 ? "-" : "+") + cid.agilityRate + "%";
+				txtV3.text = (cid.agilityRate < 0 ? "" : "+") + cid.agilityRate + "%";
 		}
 
 		// Scale and text are refreshed only on frames where the focus changed.

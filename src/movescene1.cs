@@ -411,11 +411,10 @@ public class movescene1 : MonoBehaviour
                 status = eMovieStatus.scene13;
                 if (cam != null)
                 {
-                    // This writes the camera directly, but targetPos, targetAng, followPos and
-                    // followAng are left unchanged. On the next frame updateCam overwrites this
-                    // from the follow values, so the cut lasts a single frame.
-                    cam.transform.localPosition = new Vector3(0f, 1.5f, -2f);
-                    cam.transform.localEulerAngles = new Vector3(0, -30, 0f);
+                    // A cut: follow and target values jump together, so updateCam writes this pose
+                    // on this frame and holds it until scene13.
+                    followPos = targetPos = new Vector3(0f, 1.5f, -2f);
+                    followAng = targetAng = new Vector3(0, -30, 0f);
                 }
                 if (txtScript != null)
                 {

@@ -175,6 +175,11 @@ public class FightTests : GameTest
         Assert.EndsWith("\nLv.1", brother.tm.text);
         Assert.True(Play.Until(() => Play.Mass.getMyTeamUnitCount() == team, 12f));
         Assert.InRange(UnityEngine.Time.time - summoned, 10.5f, 12.5f);
+
+        Play.Fighter.jangPpungHadoken();
+        Play.Fighter.jangPungAtata();
+        Game.Frame();
+        Assert.NotEqual(GameObject.Find("JPHadoken(Clone)").GetComponent<Jangpung>().getAttackId(), GameObject.Find("JPAtata(Clone)").GetComponent<Jangpung>().getAttackId());
         Assert.Equal(0, Game.Exceptions);
     }
 

@@ -121,6 +121,7 @@ public class FloorTests : GameTest
         Game.Click("ButtonADYes");
         Game.Frame();
         Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(1f, DfUserData.Instance.OptionPlaySpeed);
         Game.Click("ButtonSpeed");
         Game.Click("ButtonADYes");
         Game.Frame();

@@ -88,6 +88,10 @@ public class StoryTests : GameTest
 
         Game.Click("ButtonIntro");
         Game.Frame();
+        Assert.True(Play.Until(() => Game.Text("TextScript") == DfLangLib.getStr(DfLangLib.STR.MYBABYYOUSHOULDNEVERGOTOHIM), 40f));
+        Assert.True(Play.Until(() => Game.Text("TextScript") == DfLangLib.getStr(DfLangLib.STR.GRANDPA), 5f));
+        Game.Wait(1f);
+        Assert.Equal(new UnityEngine.Vector3(0f, 1.5f, -2f), UnityEngine.Camera.main.transform.localPosition);
         Game.Click("ButtonSkip");
         Assert.Equal("entrance", Game.Scene);
         Assert.Equal(0, Game.Exceptions);
