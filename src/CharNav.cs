@@ -268,7 +268,7 @@ public partial class CharNav : MonoBehaviour {
         if (actionListIdx >= actionList.Count) {
             actionListIdx = 0;
         }
-        actionType = (eDfActionType)actionList[actionListIdx];
+        actionType = actionList[actionListIdx];
         if (increasIdx) {
             actionListIdx ++;
         }
@@ -594,7 +594,7 @@ public partial class CharNav : MonoBehaviour {
 
         setUpdateAction(speed, targetPos, duration);
         
-        currentAction = (eDfActionType)type;
+        currentAction = type;
         // Returns the table duration, not the computed speed-based time, so callers lock for
         // exactly this long.
         return ad.duration;

@@ -105,7 +105,7 @@ public class CharNavMy : CharNav {
             int rt = (int)((remainLifeTime - Time.time - 1f) * 100f);
             rt = (rt < 0) ? 0 : rt;
 
-            float vf = (float)rt / 100f;
+            float vf = rt / 100f;
 
             if (tm != null) {
                 tm.text = "" + vf + "\nLv." + level;
@@ -247,7 +247,7 @@ public class CharNavMy : CharNav {
                 Touch touch = Input.GetTouch(0);
                 if (touch.phase == TouchPhase.Began) {
                     fPos = true;
-                    tempPos = (Vector3) touch.position;
+                    tempPos = touch.position;
                 } else if (touch.phase == TouchPhase.Ended) {
                 }
             }
@@ -294,7 +294,7 @@ public class CharNavMy : CharNav {
                 Touch touch = Input.GetTouch(0);
                 if (touch.phase == TouchPhase.Began) {
                     fPos = true;
-                    tempPos = (Vector3) touch.position;
+                    tempPos = touch.position;
                 } else if (touch.phase == TouchPhase.Ended) {
                 }
             }
@@ -333,7 +333,7 @@ public class CharNavMy : CharNav {
                 Touch touch = Input.GetTouch(0);
                 if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary) {
                     movePressTouch++;
-                    movePos = (Vector3) touch.position;
+                    movePos = touch.position;
                 } else {
                     movePressTouch = 0;
                 }

@@ -688,7 +688,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 			// Truncated to milliseconds for display. Under 30 seconds the colour toggles every
 			// tenth of a second.
 			int remainTimeNano = (int)(remainTime * 1000.0f);
-			float remainTimeFloat = (float)remainTimeNano / 1000.0f;
+			float remainTimeFloat = remainTimeNano / 1000.0f;
 			TxtTimer.text = string.Empty + remainTimeFloat;
 			if (remainTime < 30.0f) {
 				int remainTimeVar = (int)(remainTime * 10.0f);

@@ -60,11 +60,11 @@ public class StageLib{
     /// or 2 still returns 5. A negative floor would return less than 5.
     /// </summary>
     public static int getEnemyLimitCountbyStageLevel( int stageLevel ){
-        float tRate = (float)stageLevel / (float)DEF_FLOOR_UINITFULL;
+        float tRate = (float)stageLevel / DEF_FLOOR_UINITFULL;
         if( tRate > 1.0f )
             tRate = 1.0f;
 
-        int tOffset = (int)((float)(DEF_ENEMYLIMITCOUNT_END - DEF_ENEMYLIMITCOUNT_START) * tRate);
+        int tOffset = (int)((DEF_ENEMYLIMITCOUNT_END - DEF_ENEMYLIMITCOUNT_START) * tRate);
         return DEF_ENEMYLIMITCOUNT_START + tOffset;
     }
 
@@ -175,7 +175,7 @@ public class StageLib{
     /// keeps rising past floor 200.
     /// </summary>
     public static int getEnemyCharLevelByStageLevel( int stageLevel ){
-        int outLevel = (int)((float)stageLevel / 2.1f);
+        int outLevel = (int)(stageLevel / 2.1f);
 
         if( outLevel < UnitLib.DEF_UNIT_LEVEL_START )
             outLevel = UnitLib.DEF_UNIT_LEVEL_START;
@@ -396,7 +396,7 @@ public class StageLib{
             // The layout pool size is 21 * rarity. rarity is floor/30, held to at least 0.2, and
             // set to 1.0 once it passes 0.9. Example: floor 1 gives 21 * 0.2 = 4, so only layouts
             // 0..3. Floor 15 gives 10. Floor 28 or higher gives all 21.
-            float rarity = (float)curStage / (float)DEF_FLOOR_UINITFULL;
+            float rarity = (float)curStage / DEF_FLOOR_UINITFULL;
             if( rarity > 0.9f ){
                 rarity = 1.0f;
             }
@@ -405,7 +405,7 @@ public class StageLib{
                 rarity = 0.2f;
             }
             int drawCount = 21;
-            drawCount = (int)((float)drawCount * rarity);
+            drawCount = (int)(drawCount * rarity);
 
             // Random.Range(0, drawCount) excludes drawCount, so case 20 is reachable only when
             // drawCount is 21.

@@ -287,7 +287,7 @@ public class UnitLib
 		demige = getActionData(type).damage;
 		// Damage grows by 10% of the base per level: a base of 10 at level 5 gives 10 + 10*0.5 =
 		// 15. GrandMaster then doubles this to 30, and Master multiplies it by 1.3 to 19.5.
-		demige = demige + (demige * ((float)level / 10.0f));
+		demige = demige + (demige * (level / 10.0f));
 
 		if(grade == eGradeType.Type_GrandMaster)
 		{
@@ -308,7 +308,7 @@ public class UnitLib
 
 		// For level 10 this gives 100 * (1 + 1) = 200. Master multiplies it by 4 to 800,
 		// GrandMaster by 16 to 3200, and the difficulty rate is applied after that.
-		vitalCap = DEF_DEFAULT_VITAL_CAP * (1.0f + ((float)level / 10.0f));
+		vitalCap = DEF_DEFAULT_VITAL_CAP * (1.0f + (level / 10.0f));
 
 		if(grade == eGradeType.Type_Master)
 		{
@@ -361,7 +361,7 @@ public class UnitLib
 
 		// The cast truncates toward zero. For example, 700 at rate 0.3 becomes 210, and 190 at
 		// rate 0.3 (57.0) may come out as 56 or 57 depending on float rounding.
-		return (int)((float)sumMount * rate);
+		return (int)(sumMount * rate);
 	}
 	
 	public static int getRequiredCoinToCharUpgrade(int charLevel)
@@ -749,28 +749,28 @@ public class UnitLib
 			float damage = UnitLib.DEF_JANGPUNGDEM_HADOKEN;
 			// The same 10%-per-level growth as move damage applies here: Hadoken at level 5 gives
 			// 60 + 30 = 90. Brother's base is 0, so it stays 0 at any level.
-			damage = damage + (damage * ((float)jpLevel / 10.0f));
+			damage = damage + (damage * (jpLevel / 10.0f));
 			
 			return damage;
 		}
 		else if(type == eJangpungType.eBlast)
 		{
 			float damage = UnitLib.DEF_JANGPUNGDEM_BLAST;
-			damage = damage + (damage * ((float)jpLevel / 10.0f));
+			damage = damage + (damage * (jpLevel / 10.0f));
 			
 			return damage;
 		}
 		else if(type == eJangpungType.eAtata)
 		{
 			float damage = UnitLib.DEF_JANGPUNGDEM_ATATA;
-			damage = damage + (damage * ((float)jpLevel / 10.0f));
+			damage = damage + (damage * (jpLevel / 10.0f));
 			
 			return damage;
 		}
 		else if(type == eJangpungType.eBrother)
 		{
 			float damage = UnitLib.DEF_JANGPUNGDEM_BROTHER;
-			damage = damage + (damage * ((float)jpLevel / 10.0f));
+			damage = damage + (damage * (jpLevel / 10.0f));
 			
 			return damage;
 		}
