@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
-public partial class CharNav : MonoBehaviour {
+public class CharNav : MonoBehaviour {
     public static int globalId = 1;
 
     // 각 팀 구분 (0: 영웅 팀, 1: 몹 팀)
@@ -140,7 +140,6 @@ public partial class CharNav : MonoBehaviour {
 
 
         if (tm != null) {
-            int temp = (int)(vital + 0.5f);
             tm.text = "Lv." + level;
             
             Vector3 camR = Camera.main.transform.localEulerAngles;
@@ -200,8 +199,7 @@ public partial class CharNav : MonoBehaviour {
     }
 
     void audioLoad(String name) {
-        String path = name;
-        AudioClip ac = Resources.Load(path) as AudioClip;
+        AudioClip ac = Resources.Load(name) as AudioClip;
 
         
         if (ac != null) {

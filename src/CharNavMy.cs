@@ -382,13 +382,10 @@ public class CharNavMy : CharNav {
         eDfActionType getMyCombo() {
         eDfActionType action = eDfActionType.Type_MA1Punch1;
         int myComboCount = actionList.Count;
-        int count = myComboCount;
-
-        count = (count > myComboCount) ? myComboCount : count;
 
         action = actionList[myComboIdx];
         myComboIdx++;
-        if (myComboIdx >= count) {
+        if (myComboIdx >= myComboCount) {
             myComboIdx = 0;
         }
 

@@ -254,9 +254,8 @@ public class effectMgr : MonoBehaviour {
         }
     }
 
-    public static void showEffectItemGet(effectType t, Vector3 pos) {
+    public static void showEffectItemGet(effectType type, Vector3 pos) {
         int count = effectList.Count;
-        effectType type = t;
 
         for (int i = 0; i < count; i++) {
             stEffect effTemp = effectList[i];

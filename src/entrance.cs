@@ -503,7 +503,6 @@ public class entrance : MonoBehaviour {
 				// the vitality cap, empty mana, not burning. For example, best 45 resumes at floor
 				// 22.
 				int myRecordFloor = DfUserData.Instance.RecordBestFloor/2;
-				int nCurrentFloor = StageLib.getCurrentFloor();
 
 				float vitalCap = UnitLib.getVitalCapByCharLevel(eGradeType.Type_Student, myRecordSerial, 1.0f);
 				float vital = vitalCap;
