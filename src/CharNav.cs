@@ -232,7 +232,7 @@ public class CharNav : MonoBehaviour {
 		// Attack id packs the owner id and its swing counter, e.g. myId 3 with count 7 gives
 		// 30007, so every swing of one fighter gets a new id while repeated trigger contacts of
 		// the same swing share one. Ids stay distinct only while the counter is below 10000.
-		return myId * 10000 + attackCount;
+		return myId * UnitLib.DEF_ATTACKID_PLAYER + attackCount;
     }
 
     public eDamageType getDamageType() {

@@ -91,9 +91,9 @@ public class StageLib{
         eCharType outType = eCharType.Type_enemyHelmet;
         // Maps floors above 200 into 1..200 without turning 200 into 0. Example: 201 becomes 1,
         // and 400 becomes 200.
-        if( stageLevel > 200 ){// 200 까지 되돌리기
+        if( stageLevel > DEF_FLOOR_END ){// 200 까지 되돌리기
             stageLevel -= 1;
-            stageLevel %= 200;
+            stageLevel %= DEF_FLOOR_END;
             stageLevel += 1;
         }
         if( stageLevel > 190 ){ 
@@ -230,9 +230,9 @@ public class StageLib{
         // Computed before the floor is wrapped, so bosses beyond floor 200 keep growing. Example:
         // floor 210 gives 100 + 3 + 5 = 108, yet it reuses floor 10's boss.
         outLevel = getEnemyCharLevelByStageLevel( stageLevel ) + 3 + stageLevel / 40;
-        if( stageLevel > 200 ){// 200 까지 되돌리기
+        if( stageLevel > DEF_FLOOR_END ){// 200 까지 되돌리기
             stageLevel -= 1;
-            stageLevel %= 200;
+            stageLevel %= DEF_FLOOR_END;
             stageLevel += 1;
         }
         switch( stageLevel ){

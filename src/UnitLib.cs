@@ -242,7 +242,7 @@ public class UnitLib
 		// getActionData reads actDic by the enum's integer value, so actDic must list its entries
 		// in the same order as eDfActionType. Inserting, removing or reordering a row, or
 		// renumbering the enum, silently returns the wrong move data.
-		int total = 48;
+		int total = (int)eDfActionType.Type_Null;
 		
 		int targetIndex = (int)type;
 		

@@ -133,9 +133,9 @@ public class itemscene_notused : MonoBehaviour
 			}
 
 			posIdx = posIdx < 0 ? 0 : posIdx;
-			// Clamps posIdx to 0..21, matching the 22 figures built in makeItemList. Change both
-			// together.
-			posIdx = posIdx >= 22 ? 21 : posIdx;
+			// Clamps posIdx to 0..21, matching the 22 figures makeItemList builds, one per suit level
+			// up to Type_100.
+			posIdx = posIdx >= (int)eSuitLevel.Type_max ? (int)eSuitLevel.Type_100 : posIdx;
 		}
 	}
 
@@ -207,7 +207,7 @@ public class itemscene_notused : MonoBehaviour
 
 	void makeItemList() {
 		int sIdx = 0;
-		int eIdx = 22;
+		int eIdx = (int)eSuitLevel.Type_max;
 		for (int i= sIdx; i< eIdx; i++)
 		{
 			eSuitLevel sl = (eSuitLevel)i;
