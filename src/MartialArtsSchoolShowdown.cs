@@ -559,11 +559,11 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 
 	public void checkGotoNextStage()
 	{
-		float waitRewardSeconds = 90f;
+		float waitRewardFrames = 90f;
 		int killEnemyMaximum = StageLib.getEnemyCountByStageLevel (StageLib.getCurrentFloor ());
 		int curFloor = StageLib.getCurrentFloor ();
 		if (gameConfig.DEF_TEST_FASTPLAY == true) {
-			waitRewardSeconds = 0.0f;
+			waitRewardFrames = 0.0f;
 		}
 		if ((killCount >= killEnemyMaximum) && (myFighterNav.isAlive () == true)) {
 			gotoNextCounter++;
@@ -615,9 +615,9 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 		}
 
 		// gotoNextCounter rises once per frame while the floor is cleared, so this compares
-		// frames, not seconds: with 90 the reward dialog stays up for 91 frames before the next
+		// frames: with 90 the reward dialog stays up for 91 frames before the next
 		// scene loads, and fast-play test mode moves on the frame after the kill.
-		if (gotoNextCounter > waitRewardSeconds) 
+		if (gotoNextCounter > waitRewardFrames) 
 		{
 			if (myFighterNav == null) {
 				return;
@@ -687,8 +687,8 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 
 			// Truncated to milliseconds for display. Under 30 seconds the colour toggles every
 			// tenth of a second.
-			int remainTimeNano = (int)(remainTime * 1000.0f);
-			float remainTimeFloat = remainTimeNano / 1000.0f;
+			int remainTimeMilli = (int)(remainTime * 1000.0f);
+			float remainTimeFloat = remainTimeMilli / 1000.0f;
 			TxtTimer.text = string.Empty + remainTimeFloat;
 			if (remainTime < 30.0f) {
 				int remainTimeVar = (int)(remainTime * 10.0f);
@@ -1228,16 +1228,16 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 	{
 		// OptionSound 1 means on. The toggle mutes through the global AudioListener volume and
 		// saves the choice.
-		int test = DfUserData.Instance.OptionSound;
-		if (test == 1) {
+		int nextVal = DfUserData.Instance.OptionSound;
+		if (nextVal == 1) {
 			AudioListener.volume = 0.0f;
-			test = 0;
+			nextVal = 0;
 		} else {
 			AudioListener.volume = 1.0f;
-			test = 1;
+			nextVal = 1;
 		}
-		updateSoundButtonImage (test);
-		DfUserData.Instance.OptionSound = test;
+		updateSoundButtonImage (nextVal);
+		DfUserData.Instance.OptionSound = nextVal;
 	}
 
 	public void updateSoundButtonImage(int val)
@@ -1477,8 +1477,8 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 			return true;
 		}
 		// Warning also fires when fewer than 10 kills remain on the floor.
-		int killEnemyMaximum = StageLib.getEnemyCountByStageLevel (StageLib.getCurrentFloor ()) - killCount;
-		if (killEnemyMaximum < 10) {
+		int killEnemyRemain = StageLib.getEnemyCountByStageLevel (StageLib.getCurrentFloor ()) - killCount;
+		if (killEnemyRemain < 10) {
 			return true;
 		}
 		return false;

@@ -75,10 +75,10 @@ public class entrance : MonoBehaviour {
 		this.btnStartFast = GameObject.Find("ButtonStartFast").GetComponent<Button>();
 		if (this.btnStartFast != null) {
 			this.txtBtnStartFast = this.btnStartFast.GetComponentsInChildren<Text> ();
-			int myRecordSerial = DfUserData.Instance.RecordBestFloor;
+			int myRecordFloor = DfUserData.Instance.RecordBestFloor;
 			// Fast start stays hidden until the best floor reaches 20. At 20 it would offer floor
 			// 10.
-			if (myRecordSerial < 20) {
+			if (myRecordFloor < 20) {
 				this.btnStartFast.gameObject.SetActive (false);
 			}
 		}
@@ -419,9 +419,9 @@ public class entrance : MonoBehaviour {
 			this.txtBtnStartFast [0].text = DfLangLib.getStr(DfLangLib.STR.START);
 			// The start floor is half the best floor, at least 1. For example, best 37 gives F18,
 			// and best 0 or 1 gives F1.
-			int myRecordSerial = DfUserData.Instance.RecordBestFloor / 2;
-			myRecordSerial = (myRecordSerial < 1) ? 1 : myRecordSerial;
-			this.txtBtnStartFast [1].text = "F" + myRecordSerial;
+			int myRecordFloor = DfUserData.Instance.RecordBestFloor / 2;
+			myRecordFloor = (myRecordFloor < 1) ? 1 : myRecordFloor;
+			this.txtBtnStartFast [1].text = "F" + myRecordFloor;
 		}
 
 		if (this.txtBtnUpgrade != null) {
@@ -498,13 +498,13 @@ public class entrance : MonoBehaviour {
 				// The status is reset first so a finished ad is acted on only once.
 				this.adHandler.adStatusReset ();
 				StageChange.isStart = true;
-				int myRecordSerial = DfUserData.Instance.levelMyChar;
+				int levelMyChar = DfUserData.Instance.levelMyChar;
 				// Resume setup: half the best floor (minimum 1), full vitality, mana cap equal to
 				// the vitality cap, empty mana, not burning. For example, best 45 resumes at floor
 				// 22.
 				int myRecordFloor = DfUserData.Instance.RecordBestFloor/2;
 
-				float vitalCap = UnitLib.getVitalCapByCharLevel(eGradeType.Type_Student, myRecordSerial, 1.0f);
+				float vitalCap = UnitLib.getVitalCapByCharLevel(eGradeType.Type_Student, levelMyChar, 1.0f);
 				float vital = vitalCap;
 				float manaCap = vitalCap;
 				float mana = 0;
