@@ -111,18 +111,18 @@ public class CharMgr  {
 			if (head != null) {
 				Transform face = head.Find ("face");
 				if (face != null) {
-					string path2 = UnitLib.getCharFaceByCharType (type);
+					string facePath = UnitLib.getCharFaceByCharType (type);
 					// Types with no face path keep the model's default face children "1" and "2".
-					if (path2 != null && path2.Length > 0) {
-						Transform a = face.Find ("1");
-						if (a != null) {
-							UnityEngine.Object.Destroy (a.gameObject);
+					if (facePath != null && facePath.Length > 0) {
+						Transform face1 = face.Find ("1");
+						if (face1 != null) {
+							UnityEngine.Object.Destroy (face1.gameObject);
 						}
-						Transform b = face.Find ("2");
-						if (b != null) {
-							UnityEngine.Object.Destroy (b.gameObject);
+						Transform face2 = face.Find ("2");
+						if (face2 != null) {
+							UnityEngine.Object.Destroy (face2.gameObject);
 						}
-						GameObject eye = UnityEngine.Object.Instantiate (Resources.Load (path2)) as GameObject;
+						GameObject eye = UnityEngine.Object.Instantiate (Resources.Load (facePath)) as GameObject;
 						if (eye != null) {
 							eye.transform.parent = face.transform;
 							eye.transform.localPosition = new Vector3 (0, 0, 0);

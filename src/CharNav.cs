@@ -89,9 +89,9 @@ public class CharNav : MonoBehaviour {
 
 		autoPlay = true;
 
-        Transform child0 = gameObject.transform.Find("nameTag");
-        if (child0 != null) {
-            tm = child0.GetComponent<TextMesh>();
+        Transform trNameTag = gameObject.transform.Find("nameTag");
+        if (trNameTag != null) {
+            tm = trNameTag.GetComponent<TextMesh>();
             if (tm != null) {
                 tm.text = "Lv." + level;
             }
@@ -488,15 +488,15 @@ public class CharNav : MonoBehaviour {
     }
 
     public bool behavourFindEnemy() {
-		List<GameObject> team0 = new List<GameObject>();
+		List<GameObject> unitList = new List<GameObject>();
 		float minDistance = -1f;
 		bool find = false;
 
         if (mass != null) {
-            team0 = mass.unitList;
+            unitList = mass.unitList;
         }
-        foreach (GameObject t0 in team0) {
-            CharNav cn = t0.gameObject.GetComponentInChildren<CharNav>();
+        foreach (GameObject unit in unitList) {
+            CharNav cn = unit.gameObject.GetComponentInChildren<CharNav>();
             if (cn != null) {
                 if (cn.team == team) { // 맞은 넘이랑 하나라도 팀이 같으면 안됨 
                     continue;
@@ -506,10 +506,10 @@ public class CharNav : MonoBehaviour {
                 }
             }
             find = true;
-            float d = Vector3.Distance(transform.position, t0.transform.position);
+            float d = Vector3.Distance(transform.position, unit.transform.position);
             if (minDistance == -1 || minDistance > d) {
                 minDistance = d;
-				setShortestPos(true, t0.transform.position);
+				setShortestPos(true, unit.transform.position);
             }
         }
         float atRange = 1.0f;
@@ -684,18 +684,18 @@ public class CharNav : MonoBehaviour {
 	public float getShortestOpositTeamDistance(out Vector3 pos) {
 		float minDistance = 10000;
 		int myTeam = this.team;
-		List<GameObject> team0 = new List<GameObject>();
+		List<GameObject> unitList = new List<GameObject>();
 		pos = transform.position;
 		
 		// 캐릭터 목록을 가져온다.	
 		if (mass != null) {
-			team0 = mass.unitList;
+			unitList = mass.unitList;
 		}
-		if (team0 == null) {
+		if (unitList == null) {
 			return minDistance;
 		}
-		foreach (GameObject t0 in team0) {
-			CharNav cn = t0.gameObject.GetComponentInChildren<CharNav>();
+		foreach (GameObject unit in unitList) {
+			CharNav cn = unit.gameObject.GetComponentInChildren<CharNav>();
 			if (cn != null) {
 				if (cn.team == myTeam || cn.vital <= 0) { // 같은 팀이나 죽은 녀석은 제외
 					continue;
@@ -703,10 +703,10 @@ public class CharNav : MonoBehaviour {
 			}
 			
 			// 캐릭터와 거리를 측정하여 점점 가까운 녀석으로 갱신
-			float d = Vector3.Distance(transform.position, t0.transform.position);
+			float d = Vector3.Distance(transform.position, unit.transform.position);
 			if (minDistance > d) {
 				minDistance = d;
-				pos = t0.transform.position;
+				pos = unit.transform.position;
 			}
 		}
 		return minDistance;
@@ -716,19 +716,19 @@ public class CharNav : MonoBehaviour {
 	public float getShortestOpositTeamAngleWithParam(float distThreshold) {
 		float minDistance = 100;
 		int myTeam = this.team;
-		List<GameObject> team0 = new List<GameObject>();
+		List<GameObject> unitList = new List<GameObject>();
 		GameObject shortCharGo = null;
 		float angle = -1000;
 		
 		// 캐릭터 목록을 가져온다.	
 		if (mass != null) {
-			team0 = mass.unitList;
+			unitList = mass.unitList;
 		}
-		if (team0 == null) {
+		if (unitList == null) {
 			return minDistance;
 		}
-		foreach (GameObject t0 in team0) {
-			CharNav cn = t0.gameObject.GetComponentInChildren<CharNav>();
+		foreach (GameObject unit in unitList) {
+			CharNav cn = unit.gameObject.GetComponentInChildren<CharNav>();
 			if (cn != null) {
 				if (cn.team == myTeam) { // 맞은 넘이랑 하나라도 팀이 같으면 안됨 
 					continue;
@@ -736,17 +736,17 @@ public class CharNav : MonoBehaviour {
 			}
 			
 			// 캐릭터와 거리를 측정
-			float d = Vector3.Distance(transform.position, t0.transform.position);
+			float d = Vector3.Distance(transform.position, unit.transform.position);
 			// 점점 가까운 녀석으로 갱신
 			if (distThreshold >= d && minDistance > d) {
-				CharNav cn1 = t0.GetComponent<CharNav>();
+				CharNav cn1 = unit.GetComponent<CharNav>();
 				if (cn1 != null) {
 					if (cn1.vital <= 0) {
 						continue;
 					}
 				}
 				minDistance = d;
-				shortCharGo = t0;
+				shortCharGo = unit;
 			}
 		}
 		
