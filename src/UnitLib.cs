@@ -98,7 +98,7 @@ public class UnitLib
 	/// One row per suit tier in steps of 5 levels. getCharItemDic searches by type, so the row
 	/// order here does not matter.
 	/// </summary>
-	public static charItemDictionary[] charITemDic =
+	public static charItemDictionary[] charItemDic =
 	{
 		new charItemDictionary(eSuitLevel.Type_0,DfLangLib.STR.FIGHTSUIT, 0.0f,0.0f,0.0f),
 		new charItemDictionary(eSuitLevel.Type_5,DfLangLib.STR.FIGHTSUIT, 0.0f,0.0f,0.0f),
@@ -127,14 +127,14 @@ public class UnitLib
 	{
 		// Starts from the first row, so a level that is not listed returns the Type_0 entry
 		// instead of null.
-		charItemDictionary item = charITemDic[0];
+		charItemDictionary item = charItemDic[0];
 
-		foreach(charItemDictionary dic in charITemDic)
+		foreach(charItemDictionary dic in charItemDic)
 		{
 			if(dic.type == type)
 			{
 				item = dic;
-				// The first match wins, so a duplicate type in charITemDic after the first one is
+				// The first match wins, so a duplicate type in charItemDic after the first one is
 				// never returned.
 				break;
 			}
