@@ -256,18 +256,18 @@ public class CharNav : MonoBehaviour {
         return 1;
     }
 
-   	public eDfActionType getNextAction(bool increasIdx) {
+   	public eDfActionType getNextAction(bool increaseIdx) {
         eDfActionType actionType = eDfActionType.Type_Null;
         if (actionList.Count == 0) {
             return actionType;
         }
         // The index wraps to the first action once the list is exhausted, so the action list
-        // repeats in order. If increasIdx is false, the same action is returned again.
+        // repeats in order. If increaseIdx is false, the same action is returned again.
         if (actionListIdx >= actionList.Count) {
             actionListIdx = 0;
         }
         actionType = actionList[actionListIdx];
-        if (increasIdx) {
+        if (increaseIdx) {
             actionListIdx ++;
         }
         return actionType;
@@ -368,7 +368,7 @@ public class CharNav : MonoBehaviour {
                 damageType = jp.getDamageType();
                 attackId = jp.getAttackId();
                 d = jp.getDamage();
-                level = jp.getJapungLevel();
+                level = jp.getJanpungLevel();
 				// Atata blasts still apply damage and hit reactions, but they ignore the blocking
 				// stance, so a blocking target takes full damage and plays the hit animation.
 				if (jp.getJangpungType() == eJangpungType.eAtata) {
@@ -649,7 +649,7 @@ public class CharNav : MonoBehaviour {
             }
 		}
 	}
-	public void jangPpungHadoken() {
+	public void jangPungHadoken() {
 		if (janpungHandler != null) {
 			float angleY = transform.eulerAngles.y;
 			janpungHandler.createJangpung(eJangpungType.eHadoken, transform.position, angleY);

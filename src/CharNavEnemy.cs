@@ -9,7 +9,7 @@ public class CharNavEnemy : CharNav {
    	#region Override func
 	public override void Start () {        
         base.Start ();
-        loadCharPrameter();
+        loadCharParameter();
 	}
     public override void Update() {
         base.Update();
@@ -85,7 +85,7 @@ public class CharNavEnemy : CharNav {
         }
     }
 
-    private void loadCharPrameter() {
+    private void loadCharParameter() {
         // Enemies get health from grade and level, replacing the default cap, and always start
         // with empty mana and no burning.
         this.vital = UnitLib.getVitalCapByCharLevel(grade, level, 1.0f);

@@ -23,17 +23,17 @@ public class CharNavMy : CharNav {
     // Use this for initialization
     public override void Start() {
         base.Start();
-        // Must run before loadCharPrameter, since the vital cap there is scaled by itemVitalRate.
+        // Must run before loadCharParameter, since the vital cap there is scaled by itemVitalRate.
         initItemAdvantageValue();
 
         if (charType == eCharType.Type_myChar) {
-            loadCharPrameter(false);
+            loadCharParameter(false);
 
             // The player effectively never times out; only the helper clone uses the countdown
             // checked in checkRemainedLifeTime.
             remainLifeTime = Time.time + 100000000f;
         } else {
-            loadCharPrameter(true);
+            loadCharParameter(true);
 
             // Helper clone lifetime grows with level, e.g. level 20 gives 11 + 20 * 0.05 = 12
             // seconds.
@@ -407,7 +407,7 @@ public class CharNavMy : CharNav {
         }
     }
 
-    void loadCharPrameter(bool loadInitialVal) {
+    void loadCharParameter(bool loadInitialVal) {
         int floor = StageLib.getCurrentFloor();
 
         // Clones and the first floor start fresh; later floors restore the player's cached state.

@@ -120,7 +120,7 @@ public class Jangpung : MonoBehaviour
         return UnitLib.DEF_ATTACKID_HADOKEN + myId;
     }
 
-    public int getJapungLevel( )
+    public int getJanpungLevel( )
     {
         return janpungLevel;
     }

@@ -146,7 +146,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-		loadCanvasCompnent();
+		loadCanvasComponent();
 
 		updateButtonInteractable();
 
@@ -193,7 +193,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 		}
 	}
 
-	void loadCanvasCompnent()
+	void loadCanvasComponent()
 	{
 		if (TxtScore == null) 
 		{
@@ -426,7 +426,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 
 		Transform parentEnv = GameObject.Find ("env").GetComponent<Transform> ();
 
-		List<structStageEnv> stageEnvList = StageLib.getEvnList(StageLib.getCurrentFloor());
+		List<structStageEnv> stageEnvList = StageLib.getEnvList(StageLib.getCurrentFloor());
 		foreach(structStageEnv item in stageEnvList)
 		{
 			GameObject tr = Instantiate (Resources.Load (item.path)) as GameObject;
@@ -573,7 +573,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 		{
 			if (gotoNextCounter > 0) 
 			{
-				int bossMoney = getBossBouns (curFloor);
+				int bossMoney = getBossBonus (curFloor);
 				ImgRewardDlg.gameObject.SetActive (true);
 				if (ImgGiveUpDlg != null) 
 				{
@@ -643,21 +643,21 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 		}
 	}
 
-	public int getBossBouns(int floor)
+	public int getBossBonus(int floor)
 	{
 		// if floor is 10 base floor, give player bonus. floor * 200.
-		int bounsMoney = 0;
+		int bonusMoney = 0;
 		// The bonus is paid only on floors divisible by 10 that are not below the stored best
 		// floor. Example: floor 30 with best 30 pays 6000, and a replay of floor 10 with best 30
 		// pays 0.
 		if ( (floor % 10) == 0 ) {
 			int recordFloor = DfUserData.Instance.RecordBestFloor;
 			if (floor >= recordFloor) {
-				bounsMoney = floor * 200;
+				bonusMoney = floor * 200;
 			}
 		}
 
-		return bounsMoney;
+		return bonusMoney;
 	}
 
 	public void updateCanvasInfo()

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Where one obstacle goes: the resource path, a scale and a world position. getEvnList fills a
+/// Where one obstacle goes: the resource path, a scale and a world position. getEnvList fills a
 /// list of these and leaves the spawning to its caller.
 /// </summary>
 public struct structStageEnv{
@@ -29,7 +29,7 @@ public class StageLib{
     /// Floor at which the linear ramps reach full strength. Both the enemy limit count and the
     /// obstacle rarity divide the floor by this value.
     /// </summary>
-    public static int DEF_FLOOR_UINITFULL = 30;
+    public static int DEF_FLOOR_UNITFULL = 30;
     public static float DEF_ENEMYSPEEDRATE_START = 1.0f;
     public static float DEF_ENEMYSPEEDRATE_END = 2.0f;
     public static int DEF_ENEMYLIMITCOUNT_START = 5;
@@ -60,7 +60,7 @@ public class StageLib{
     /// or 2 still returns 5. A negative floor would return less than 5.
     /// </summary>
     public static int getEnemyLimitCountbyStageLevel( int stageLevel ){
-        float tRate = (float)stageLevel / DEF_FLOOR_UINITFULL;
+        float tRate = (float)stageLevel / DEF_FLOOR_UNITFULL;
         if( tRate > 1.0f )
             tRate = 1.0f;
 
@@ -336,7 +336,7 @@ public class StageLib{
     /// time in 10. A kept corner picks a material, then a layout from a pool that widens with the
     /// floor.
     /// </summary>
-    public static List<structStageEnv> getEvnList(int curStage){
+    public static List<structStageEnv> getEnvList(int curStage){
         string boxPath = "modelMass/env/woodbox1";
         string bongPath = "modelMass/env/woodbong";
         string stonePath = "modelMass/env/stonebox1";
@@ -396,7 +396,7 @@ public class StageLib{
             // The layout pool size is 21 * rarity. rarity is floor/30, held to at least 0.2, and
             // set to 1.0 once it passes 0.9. Example: floor 1 gives 21 * 0.2 = 4, so only layouts
             // 0..3. Floor 15 gives 10. Floor 28 or higher gives all 21.
-            float rarity = (float)curStage / DEF_FLOOR_UINITFULL;
+            float rarity = (float)curStage / DEF_FLOOR_UNITFULL;
             if( rarity > 0.9f ){
                 rarity = 1.0f;
             }

@@ -282,23 +282,23 @@ public class UnitLib
 
 	public static float getActionDamageByCharLevel(eDfActionType type, int level, eGradeType grade)
 	{
-		float demige = 0.0f;
+		float damage = 0.0f;
 
-		demige = getActionData(type).damage;
+		damage = getActionData(type).damage;
 		// Damage grows by 10% of the base per level: a base of 10 at level 5 gives 10 + 10*0.5 =
 		// 15. GrandMaster then doubles this to 30, and Master multiplies it by 1.3 to 19.5.
-		demige = demige + (demige * (level / 10.0f));
+		damage = damage + (damage * (level / 10.0f));
 
 		if(grade == eGradeType.Type_GrandMaster)
 		{
-			demige = demige * 2.0f;
+			damage = damage * 2.0f;
 		}
 		else if(grade == eGradeType.Type_Master)
 		{
-			demige = demige * 1.3f;
+			damage = damage * 1.3f;
 		}
 
-		return demige;
+		return damage;
 	}
 
 	public static float getVitalCapByCharLevel(eGradeType grade, int level, float rate)

@@ -60,7 +60,7 @@ public class attackballHandler : MonoBehaviour {
         }
         if (cn != null)
         {
-            cn.jangPpungHadoken();
+            cn.jangPungHadoken();
         }
     }
 

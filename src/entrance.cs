@@ -20,7 +20,7 @@ public class entrance : MonoBehaviour {
 	private GameObject goSonExplosion = null;
 	public Animator animSon = null;
 	public float animDuration;
-	private float nextStadbyAnimTime;
+	private float nextStandbyAnimTime;
 
 	private Animator animBadMaster = null;
 
@@ -290,18 +290,18 @@ public class entrance : MonoBehaviour {
 
 	void updateMyAnim() {
 		// A nonzero animDuration signals that a move just started. It is turned into an absolute
-		// time and cleared, and a zero nextStadbyAnimTime means no idle is pending.
+		// time and cleared, and a zero nextStandbyAnimTime means no idle is pending.
 		if (this.animDuration != 0) {
-			this.nextStadbyAnimTime = this.animDuration + Time.time;
+			this.nextStandbyAnimTime = this.animDuration + Time.time;
 			this.animDuration = 0;
 		}
 
-		if (this.nextStadbyAnimTime == 0) {
+		if (this.nextStandbyAnimTime == 0) {
 			return;
 		}
 
-		if (this.nextStadbyAnimTime < Time.time) {
-			this.nextStadbyAnimTime = 0;
+		if (this.nextStandbyAnimTime < Time.time) {
+			this.nextStandbyAnimTime = 0;
 			if (this.animSon != null) {
 				this.animSon.Play ("idle");
 			}

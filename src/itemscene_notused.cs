@@ -262,10 +262,10 @@ public class itemscene_notused : MonoBehaviour
 				hudNameTagObj.SetActive (false);
 			}
 
-			GameObject hudEngeryBarObj = go.gameObject.transform.Find ("energyBar").gameObject;
-			if (hudEngeryBarObj != null) 
+			GameObject hudEnergyBarObj = go.gameObject.transform.Find ("energyBar").gameObject;
+			if (hudEnergyBarObj != null) 
 			{
-				hudEngeryBarObj.SetActive (false);
+				hudEnergyBarObj.SetActive (false);
 			}
 
 			CharNavMy cNavMy = go.gameObject.GetComponent <CharNavMy> ();

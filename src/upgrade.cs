@@ -242,7 +242,7 @@ public class upgrade : MonoBehaviour {
     {
         int curCharLevel = DfUserData.Instance.levelMyChar;
         int curSkillBlastLevel = DfUserData.Instance.levelSkillBlast;
-        int curSkillHadookenLevel = DfUserData.Instance.levelSkillHadoken;
+        int curSkillHadokenLevel = DfUserData.Instance.levelSkillHadoken;
         int curSkillAtataLevel = DfUserData.Instance.levelSkillAtata;
         int curSkillBrotherLevel = DfUserData.Instance.levelSkillBrother;
         int curSkillPetLevel = DfUserData.Instance.levelSkillPet;
@@ -363,11 +363,11 @@ public class upgrade : MonoBehaviour {
         textDatas = textGridSkHadoken;
         if (textBtns[1] != null)
         {
-            textBtns[1].text = "Lv." + curSkillHadookenLevel;
+            textBtns[1].text = "Lv." + curSkillHadokenLevel;
         }
         if (textBtns[2] != null)
         {
-            textBtns[2].text = "" + UnitLib.getRequiredCoinToSkillHadokenUpgrade(curSkillHadookenLevel);
+            textBtns[2].text = "" + UnitLib.getRequiredCoinToSkillHadokenUpgrade(curSkillHadokenLevel);
         }
 
         if (textDatas[0] != null)
@@ -376,11 +376,11 @@ public class upgrade : MonoBehaviour {
         }
         if (textDatas[1] != null)
         {
-            textDatas[1].text = "" + UnitLib.getSkillDicCoolTime(eJangpungType.eHadoken, curSkillHadookenLevel) + "Sec";
+            textDatas[1].text = "" + UnitLib.getSkillDicCoolTime(eJangpungType.eHadoken, curSkillHadokenLevel) + "Sec";
         }
         if (textDatas[2] != null)
         {
-            textDatas[2].text = "↓" + UnitLib.getSkillDicCoolTime(eJangpungType.eHadoken, curSkillHadookenLevel + 1) + "Sec";
+            textDatas[2].text = "↓" + UnitLib.getSkillDicCoolTime(eJangpungType.eHadoken, curSkillHadokenLevel + 1) + "Sec";
         }
 
         if (textDatas[3] != null)
@@ -389,11 +389,11 @@ public class upgrade : MonoBehaviour {
         }
         if (textDatas[4] != null)
         {
-            textDatas[4].text = "" + UnitLib.getJanpungDamage(eJangpungType.eHadoken, curSkillHadookenLevel);
+            textDatas[4].text = "" + UnitLib.getJanpungDamage(eJangpungType.eHadoken, curSkillHadokenLevel);
         }
         if (textDatas[5] != null)
         {
-            textDatas[5].text = "↑" + UnitLib.getJanpungDamage(eJangpungType.eHadoken, curSkillHadookenLevel + 1);
+            textDatas[5].text = "↑" + UnitLib.getJanpungDamage(eJangpungType.eHadoken, curSkillHadokenLevel + 1);
         }
 
         if (textDatas[6] != null)
@@ -403,11 +403,11 @@ public class upgrade : MonoBehaviour {
         if (textDatas[7] != null)
         {
             // The duration grows 0.01 s per level. For example, level 20 gives 1.2 Sec.
-            textDatas[7].text = "" + (1 + curSkillHadookenLevel * 0.01f) + "Sec";
+            textDatas[7].text = "" + (1 + curSkillHadokenLevel * 0.01f) + "Sec";
         }
         if (textDatas[8] != null)
         {
-            textDatas[8].text = "↑" + (1 + ( curSkillHadookenLevel +1 ) * 0.01f) + "Sec";
+            textDatas[8].text = "↑" + (1 + ( curSkillHadokenLevel +1 ) * 0.01f) + "Sec";
         }
 
         //----------------------------------------------------------------

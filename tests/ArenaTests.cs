@@ -64,8 +64,8 @@ public class ArenaTests : GameTest
         for (int seed = 0; seed < 40; seed++)
         {
             Random.InitState(seed);
-            most1 = System.Math.Max(most1, StageLib.getEvnList(1).Count);
-            most30 = System.Math.Max(most30, StageLib.getEvnList(30).Count);
+            most1 = System.Math.Max(most1, StageLib.getEnvList(1).Count);
+            most30 = System.Math.Max(most30, StageLib.getEnvList(30).Count);
         }
         Assert.InRange(most1, 1, 12);
         Assert.True(most30 > 12);

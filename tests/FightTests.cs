@@ -176,7 +176,7 @@ public class FightTests : GameTest
         Assert.True(Play.Until(() => Play.Mass.getMyTeamUnitCount() == team, 12f));
         Assert.InRange(UnityEngine.Time.time - summoned, 10.5f, 12.5f);
 
-        Play.Fighter.jangPpungHadoken();
+        Play.Fighter.jangPungHadoken();
         Play.Fighter.jangPungAtata();
         Game.Frame();
         Assert.NotEqual(GameObject.Find("JPHadoken(Clone)").GetComponent<Jangpung>().getAttackId(), GameObject.Find("JPAtata(Clone)").GetComponent<Jangpung>().getAttackId());

@@ -44,10 +44,10 @@ public class FloorTests : GameTest
     {
         Play.Start("showdown", d => d.RecordBestFloor = 30);
         MartialArtsSchoolShowdown mass = Play.Mass;
-        Assert.Equal(6000, mass.getBossBouns(30));
-        Assert.Equal(8000, mass.getBossBouns(40));
-        Assert.Equal(0, mass.getBossBouns(10));
-        Assert.Equal(0, mass.getBossBouns(31));
+        Assert.Equal(6000, mass.getBossBonus(30));
+        Assert.Equal(8000, mass.getBossBonus(40));
+        Assert.Equal(0, mass.getBossBonus(10));
+        Assert.Equal(0, mass.getBossBonus(31));
     }
 
     [Fact]
