@@ -22,7 +22,7 @@ public class DlgContinue : MonoBehaviour {
 		if (this.rtPageContinue != null) {
 			// The continue page is shown only when the cached floor is not 1. Floor 1 counts as
 			// having nothing to resume.
-			if (DfUserData.Instance.SCacheCurrentFloor != 1) {
+			if (DfUserData.Instance.SCacheCurrentFloor != StageLib.DEF_FLOOR_START) {
 				this.rtPageContinue.gameObject.SetActive (true);
 			} else {
 				this.rtPageContinue.gameObject.SetActive (false);

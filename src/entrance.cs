@@ -105,7 +105,7 @@ public class entrance : MonoBehaviour {
 
 		// GameObject.Find only finds active objects, so pages are looked up before being hidden.
 		this.rtPageBase = GameObject.Find ("pageBase").GetComponent<RectTransform>();
-		if (DfUserData.Instance.SCacheCurrentFloor != 1 && this.rtPageBase != null) {
+		if (DfUserData.Instance.SCacheCurrentFloor != StageLib.DEF_FLOOR_START && this.rtPageBase != null) {
 			this.rtPageBase.gameObject.SetActive (false);
 		}
 
@@ -420,7 +420,7 @@ public class entrance : MonoBehaviour {
 			// The start floor is half the best floor, at least 1. For example, best 37 gives F18,
 			// and best 0 or 1 gives F1.
 			int myRecordFloor = DfUserData.Instance.RecordBestFloor / 2;
-			myRecordFloor = (myRecordFloor < 1) ? 1 : myRecordFloor;
+			myRecordFloor = (myRecordFloor < StageLib.DEF_FLOOR_START) ? StageLib.DEF_FLOOR_START : myRecordFloor;
 			this.txtBtnStartFast [1].text = "F" + myRecordFloor;
 		}
 
@@ -511,7 +511,7 @@ public class entrance : MonoBehaviour {
 				bool isBurning = false;
 
 
-				DfUserData.Instance.SCacheCurrentFloor = myRecordFloor < 1 ? 1 : myRecordFloor;
+				DfUserData.Instance.SCacheCurrentFloor = myRecordFloor < StageLib.DEF_FLOOR_START ? StageLib.DEF_FLOOR_START : myRecordFloor;
 				DfUserData.Instance.SCacheVital = vital;
 				DfUserData.Instance.SCacheVitalCap = vitalCap;
 				DfUserData.Instance.SCacheMana = mana;
