@@ -482,7 +482,6 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 									int level)
 	{
 		GameObject tmpFighter = null;
-		Vector3 vPos = pPos;
 		int playerType = 0;
 		if (my == false) {
 			playerType = 1;
@@ -500,7 +499,7 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 		}
 
 		if (cMgr != null) {
-			tmpFighter = cMgr.loadFighter (playerType, vPos, scale, actionList, type, grade, level, suitType);
+			tmpFighter = cMgr.loadFighter (playerType, pPos, scale, actionList, type, grade, level, suitType);
 			if (tmpFighter != null) {
 
 				CharNav charNav = null;
@@ -939,11 +938,9 @@ public class MartialArtsSchoolShowdown : MonoBehaviour
 				vPos = myFighter.transform.localPosition;
 			}
 
-			float rVal = Random.Range (-StageLib.DEF_THRESHOLD_STAGE * 0.5f, StageLib.DEF_THRESHOLD_STAGE * 0.5f);
-			float rVal2 = Random.Range (-StageLib.DEF_THRESHOLD_STAGE * 0.5f, StageLib.DEF_THRESHOLD_STAGE * 0.5f);
+			float xPos = Random.Range (-StageLib.DEF_THRESHOLD_STAGE * 0.5f, StageLib.DEF_THRESHOLD_STAGE * 0.5f);
+			float zPos = Random.Range (-StageLib.DEF_THRESHOLD_STAGE * 0.5f, StageLib.DEF_THRESHOLD_STAGE * 0.5f);
 
-			float zPos = rVal2;
-			float xPos = rVal;
 			Vector3 cPos = new Vector3 (xPos, 10.0f, zPos);
 
 			eCharType charType = StageLib.getEnemyRandomByStageLevel(StageLib.getCurrentFloor());
